@@ -1,0 +1,51 @@
+using NovelDicomInfoNS;
+using NovelImageInterface;
+using NovelMedicalPlatformConfigNS;
+using NovelSPECTAcqDefine;
+using NovelSPECTScanGeneralControl;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace LanbeFen.MainParamCtrls
+{
+    /// <summary>
+    /// AcqImageSet.xaml 的交互逻辑
+    /// </summary>
+    [System.ComponentModel.DesignTimeVisible(false)]
+    public partial class AcqImageSet : UserControl, INovelSPECTScanParamControl
+    {
+        public AcqImageSet()
+        {
+            InitializeComponent();
+        }
+
+        public string ParamControlName { get => "图像设置"; }
+
+        public string ParamControlID { get => "AcqImageSet"; }
+
+
+        /// <summary>
+        /// Returns null for every name, so the host reads no values from this panel.
+        /// </summary>
+        public object GetParamValue(string paramName)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Notifications from other panels are ignored here.
+        /// </summary>
+        public void RespondParamChanged(INovelSPECTScanParamControl sourceParamControl, string paramName, object paramData)
+        {
+        }
+
+        /// <summary>
+        /// Assigned by the host; it stays null until then.
+        /// </summary>
+        public INovelSPECTScanParamControlEventHandle ParamControlEventHandle
+        {
+            get;
+            set;
+        }
+    }
+}
