@@ -1,6 +1,3 @@
-using NovelDBDefineNS;
-using NovelGeneralActivity;
-using NovelMedicalInterfaceNS;
 using NovelMedicalPlatformConfigNS;
 using NovelSPECTAcqDefine;
 using NovelSPECTScanGeneralControl;

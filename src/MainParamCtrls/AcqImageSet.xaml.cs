@@ -1,5 +1,3 @@
-using NovelDicomInfoNS;
-using NovelImageInterface;
 using NovelMedicalPlatformConfigNS;
 using NovelSPECTAcqDefine;
 using NovelSPECTScanGeneralControl;

@@ -1,6 +1,4 @@
 using NovelUILib;
-using NovelImageInterface;
-using LansaDexInterface;
 using NovelSPECTAcqDefine;
 using NovelSPECTScanGeneralControl;
 using NovelSPECTViewControl;
@@ -11,7 +9,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using LanbeFen.MainParamCtrls.ViewModels;
-using LansaDexPlatformConfig;
 using LanbeFen.GatingParamCtrls;
 using LanbeFen.Other;
 

@@ -8,7 +8,6 @@ using LanbeFen.MainParamCtrls.ViewModels;
 using System.ComponentModel;
 using NovelSPECTAcqDefine;
 using NovelLogManagement;
-using LansaDexPlatformConfig;
 using LanbeFen.MainParamCtrls.Models;
 
 namespace LanbeFen.MainParamCtrls

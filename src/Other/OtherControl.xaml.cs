@@ -1,9 +1,4 @@
-using NovelDBDefineNS;
-using NovelDicomInfoNS;
-using NovelGeneralActivity;
-using NovelImageInterface;
 using NovelLogManagement;
-using NovelMedicalInterfaceNS;
 using NovelMedicalPlatformConfigNS;
 using NovelSPECTAcqDefine;
 using NovelSPECTScanGeneralControl;

@@ -2,7 +2,6 @@ using NovelSPECTAcqDefine;
 using LanbeFen.Other;
 using LanbeFen.MainParamCtrls.Models;
 using LanbeFen.NovelCTParamCtrls.Command;
-using LanbeFen.NovelCTParamCtrls.ViewModels;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
