@@ -330,8 +330,7 @@ namespace LanbeFen.Other
                 // The displayed default comes from SPECTAcqParamFun, not from locationScanParam.
                 SetBedIsHigh(SPECTAcqParamFun.dTableHeightDefault);
                 SetCustomText(locationScanParam.nDefinitionTableHeight);
-                // The model gets the FOV count minus one: 3 FOVs give BedNumber 2.
-                m_AcqPositionModel.BedNumber = detectorImageParam.nNumberOfFOV_WB - 1;
+                m_AcqPositionModel.BedNumber = detectorImageParam.nNumberOfFOV_WB;
                 // The enum's integer value is stored; PushTableImageValue treats 0 as table-in.
                 m_AcqPositionModel.ScanDirection = (int)detectorImageParam.strScanDirection;
                 setOk = true;

@@ -447,11 +447,12 @@ namespace LanbeFen.MainParamCtrls.Models
             // 探头模式
             if (ProbeModeDataSource != null && 0 < ProbeModeDataSource.Count)
             {
-                // The detector mode is taken from the first entry whose Name matches; an entry
-                // with an empty or non-numeric value leaves the record's mode as it was.
+                // The detector mode is taken from the first entry whose Value (the mode's number,
+                // as SetParams stores it) matches; an entry with an empty or non-numeric value
+                // leaves the record's mode as it was.
                 foreach (var item in ProbeModeDataSource)
                 {
-                    if (item.Name == ProbeModeModeType)
+                    if (item.Value == ProbeModeModeType)
                     {
                         if (!string.IsNullOrEmpty(item.Value))
                         {
@@ -716,9 +717,18 @@ namespace LanbeFen.MainParamCtrls.Models
             return false;
         }
 
+        /// <summary>
+        /// Keeps the start inside the table for the current beds, direction and extender, then
+        /// places the beds from it, so start, end, beds, overlap and length agree.
+        /// </summary>
         public void CalcTablePosition()
         {
-
+            string strErroInfo = "";
+            ValidateStartPosition(AcqStartPosition);
+            if (!CalTablePOS(BedNumber, ScanDirection, ref strErroInfo))
+            {
+                MessageBox.Show("起始与终止位置不合理：" + strErroInfo, " 设置参数 ");
+            }
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace LanbeFen.MainParamCtrls.Utils
             bool isOK = false;
 
             // 输入 数字 或 BackSpace 或 Delete 或 方向键 或 Tab 或 回车都可以
-            if (e.Key == Key.Delete || e.Key == Key.Back || (e.Key >= Key.D0 && e.Key <= Key.D9) || (e.Key >= Key.NumPad0 && e.Key <= Key.NumPad9) || e.Key == Key.Tab || e.Key == Key.OemBackTab || e.Key == Key.Left || e.Key == Key.Right || e.Key == Key.Up || e.Key == Key.Down || e.Key == Key.OemMinus || e.Key == Key.Subtract || e.Key == Key.Return || e.Key == Key.OemPeriod)
+            if (e.Key == Key.Delete || e.Key == Key.Back || (e.Key >= Key.D0 && e.Key <= Key.D9) || (e.Key >= Key.NumPad0 && e.Key <= Key.NumPad9) || e.Key == Key.Tab || e.Key == Key.OemBackTab || e.Key == Key.Left || e.Key == Key.Right || e.Key == Key.Up || e.Key == Key.Down || e.Key == Key.OemMinus || e.Key == Key.Subtract || e.Key == Key.Return)
             {
                 isOK = true;
             }
