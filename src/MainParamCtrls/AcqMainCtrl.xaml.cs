@@ -66,6 +66,7 @@ namespace LanbeFen.MainParamCtrls
             ScanSetting.Children.Add(engsc);
             // 停止条件
             NovelSetScanPanel stopInfo = new NovelSetScanPanel(" 停止条件", StopInfo);
+            stopInfo.SetBinding(VisibilityProperty, "MainCtrlModel.StopConditionWholeVisibility");
             ScanSetting.Children.Add(stopInfo);
 
             // The scan type is kept here because the DetectorMode handler needs it to look up

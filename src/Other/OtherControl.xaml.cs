@@ -24,7 +24,9 @@ namespace LanbeFen.Other
         public LanbeFen.MainParamCtrls.Models.AcqPositionModel m_AcqPositionModel
         {
             get { return _AcqPositionModel; }
-            set { _AcqPositionModel = value; }
+            // The bindings of the view read the model through this property, so they are
+            // refreshed when it is handed in.
+            set { _AcqPositionModel = value; DataContext = null; DataContext = this; }
         }
         #endregion
         #region 探头图像相关控件
