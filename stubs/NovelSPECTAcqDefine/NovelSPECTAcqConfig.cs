@@ -84,7 +84,7 @@ namespace NovelSPECTAcqDefine
             {
                 return null;
             }
-            EnergySession session = new EnergySession() { strName = name };
+            EnergySession session = new EnergySession();
             foreach (XElement set in entry.Elements("EnergySet"))
             {
                 session.vecEnergySets.Add(new EnergySet() { dPeak = (double)set.Attribute("Peak"), dWindow = (double)set.Attribute("Window") });

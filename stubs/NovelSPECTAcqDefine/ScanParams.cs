@@ -39,7 +39,6 @@ namespace NovelSPECTAcqDefine
 
     public class EnergySession
     {
-        public string strName;
         public List<EnergySet> vecEnergySets = new List<EnergySet>();
     }
 
