@@ -12,7 +12,7 @@ namespace LanbeFen
     /// Every value, including dates and activities, is held as a string. Each setter raises
     /// PropertyChanged on every assignment, even when the value is unchanged.
     /// </summary>
-    public class RadiopharMaceuticalItem : INotifyPropertyChanged
+    public class RadiopharMaceuticalItem : DrugItem
     {
         // 放射药物名称
         private string _radiopharMaceuticalName = null;
@@ -25,7 +25,13 @@ namespace LanbeFen
                 OnPropertyChanged("RadiopharMaceuticalName");
             }
         }
+    }
 
+    /// <summary>
+    /// What a radiopharmaceutical and an intervention drug share: everything but the name.
+    /// </summary>
+    public class DrugItem : INotifyPropertyChanged
+    {
         // 药剂分类
         private string _Category = null;
         public string Category
