@@ -36,6 +36,20 @@ namespace NovelSPECTAcqDefine
         }
 
         /// <summary>
+        /// The table's range with the extender, the widest it has; fails with an error text when
+        /// there is no field width.
+        /// </summary>
+        private static bool WholeTableRange(ref double dMin, ref double dMax, ref string strErr)
+        {
+            if (GetTableRange(true, ref dMin, ref dMax))
+            {
+                return true;
+            }
+            strErr = "没有视野宽度";
+            return false;
+        }
+
+        /// <summary>
         /// The fewest beds that cover the two positions, the overlap of the last two beds that
         /// makes them end on the second position, and the direction: 0 when the second lies above
         /// the first, 1 when below. Positions outside the table, extender included, fail.
@@ -43,9 +57,8 @@ namespace NovelSPECTAcqDefine
         public static bool CalTableFovNumber(double dTableFrom, double dTableTo, ref int nFovNumber, ref double dLastOverlap, ref int nDirection, ref string strErr)
         {
             double dMin = 0, dMax = 0;
-            if (!GetTableRange(true, ref dMin, ref dMax))
+            if (!WholeTableRange(ref dMin, ref dMax, ref strErr))
             {
-                strErr = "没有视野宽度";
                 return false;
             }
             if (Math.Min(dTableFrom, dTableTo) < dMin || Math.Max(dTableFrom, dTableTo) > dMax)
@@ -72,9 +85,8 @@ namespace NovelSPECTAcqDefine
         public static bool CalTablePOS(int nFovNumber, int nDirection, ref double dStart, ref double dEnd, ref double dLastOverlap, ref string strErr)
         {
             double dMin = 0, dMax = 0;
-            if (!GetTableRange(true, ref dMin, ref dMax))
+            if (!WholeTableRange(ref dMin, ref dMax, ref strErr))
             {
-                strErr = "没有视野宽度";
                 return false;
             }
             double length = nFovNumber * FieldWidth - (nFovNumber - 1) * dTableOverLap;
