@@ -325,6 +325,11 @@ namespace LanbeFen.Other
             bool setOk = false;
             try
             {
+                // Beds and direction first: checking the extender makes the host recalculate the
+                // table positions from them.
+                m_AcqPositionModel.BedNumber = detectorImageParam.nNumberOfFOV_WB;
+                // The enum's integer value is stored; PushTableImageValue treats 0 as table-in.
+                m_AcqPositionModel.ScanDirection = (int)detectorImageParam.strScanDirection;
                 // Checking a radio button here fires its handler. The host then receives the
                 // height text shown at that moment, before the lines below refresh it.
                 SetExtensionOfThePlate(locationScanParam.bScanOnExtender);
@@ -332,9 +337,6 @@ namespace LanbeFen.Other
                 // The displayed default comes from SPECTAcqParamFun, not from locationScanParam.
                 SetBedIsHigh(SPECTAcqParamFun.dTableHeightDefault);
                 SetCustomText(locationScanParam.nDefinitionTableHeight);
-                m_AcqPositionModel.BedNumber = detectorImageParam.nNumberOfFOV_WB;
-                // The enum's integer value is stored; PushTableImageValue treats 0 as table-in.
-                m_AcqPositionModel.ScanDirection = (int)detectorImageParam.strScanDirection;
                 setOk = true;
             }
             catch (Exception e)
