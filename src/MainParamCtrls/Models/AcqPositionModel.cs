@@ -55,7 +55,7 @@ namespace LanbeFen.MainParamCtrls.Models
 
         private Action ScanOnExtender;
         private Visibility wholeAcqVisibiity;
-        private string scanModelUnit;
+        private string scanModelUnit = "0";
         private ObservableCollection<NovelSPECTAcqConfigItem> acqScanDirectionDataSource;
 
        
@@ -575,6 +575,8 @@ namespace LanbeFen.MainParamCtrls.Models
 
                 AcqStartPosition = stopCriteria.dStartScanWB.ToString();
                 AcqEndPosition = stopCriteria.dStopScanWB.ToString();
+                LastOverlappingRange = stopCriteria.dLastOverlap;
+                Scanlength = Math.Abs(Convert.ToDouble(AcqStartPosition) - Convert.ToDouble(AcqEndPosition));
                 ScanModelUnit = stopCriteria.ndateUnit.ToString();
                 // Inverse of GetParams with integer division, e.g. 90500 ms in seconds gives 90,
                 // and 150000 ms in minutes gives 2.
@@ -743,7 +745,7 @@ namespace LanbeFen.MainParamCtrls.Models
             {
                 AcqStartPosition = "-" + AcqStartPosition.Replace("-", " ").Trim();
             }
-            double position = Convert.ToDouble(positon);
+            double position = Convert.ToDouble(AcqStartPosition);
             double dMin = 0.0;
             double dMax = 200.0;
 
