@@ -394,7 +394,21 @@ namespace LanbeFen
                 m_radiopharMaceuticalItem.PreInjectionActivityMBq = perMBq.Text;
                 m_radiopharMaceuticalItem.AdministrationActivityMBq = adMBq.Text;
                 m_radiopharMaceuticalItem.PostInjectionActivityMBq = postMBq.Text;
+            }
+            else if (m_interventionDrugItem != null)
+            {
+                m_interventionDrugItem.InterventionDrugName = administrationConnect_tbx.Text;
+                if (categoryConnect_cobx.SelectedItem != null) m_interventionDrugItem.Category = categoryConnect_cobx.SelectedItem.ToString();
+                if (administeredBy_cobx.SelectedItem != null) m_interventionDrugItem.AdministeredBy = administeredBy_cobx.SelectedItem.ToString();
+                m_interventionDrugItem.PreInjectionActivityMBq = perMBq.Text;
+                m_interventionDrugItem.AdministrationActivityMBq = adMBq.Text;
+                m_interventionDrugItem.PostInjectionActivityMBq = postMBq.Text;
+            }
 
+            // Both kinds of drug keep their three date-times the same way.
+            DrugItem drugItem = (DrugItem)m_radiopharMaceuticalItem ?? m_interventionDrugItem;
+            if (drugItem != null)
+            {
                 // 将界面操作数据存储为一个字符串
                 string strPreTime = null;
                 // Each row is packed from its own three date boxes and two time boxes. Mixing
@@ -405,19 +419,9 @@ namespace LanbeFen
                 string strPostTime = null;
                 ConvertUIDataToDateTime(out strPostTime, postYear_tbox.Text, postMonth_tbox.Text, postDay_tbox.Text, postHour_tbox.Text, postMin_tbox.Text);
 
-
-                m_radiopharMaceuticalItem.PreInjectionDateTime = strPreTime;
-                m_radiopharMaceuticalItem.AdministrationDateTime = strAdTime;
-                m_radiopharMaceuticalItem.PostInjectionDateTime = strPostTime;
-            }
-            else if (m_interventionDrugItem != null)
-            {
-                m_interventionDrugItem.InterventionDrugName = administrationConnect_tbx.Text;
-                if (categoryConnect_cobx.SelectedItem != null) m_interventionDrugItem.Category = categoryConnect_cobx.SelectedItem.ToString();
-                if (administeredBy_cobx.SelectedItem != null) m_interventionDrugItem.AdministeredBy = administeredBy_cobx.SelectedItem.ToString();
-                m_interventionDrugItem.PreInjectionActivityMBq = perMBq.Text;
-                m_interventionDrugItem.AdministrationActivityMBq = adMBq.Text;
-                m_interventionDrugItem.PostInjectionActivityMBq = postMBq.Text;
+                drugItem.PreInjectionDateTime = strPreTime;
+                drugItem.AdministrationDateTime = strAdTime;
+                drugItem.PostInjectionDateTime = strPostTime;
             }
         }
 
