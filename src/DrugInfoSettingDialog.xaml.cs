@@ -385,30 +385,26 @@ namespace LanbeFen
             if (m_radiopharMaceuticalItem != null)
             {
                 m_radiopharMaceuticalItem.RadiopharMaceuticalName = administrationConnect_tbx.Text;
-                // When nothing is selected, the item keeps its previous Category or AdministeredBy
-                // instead of being cleared.
-                if (categoryConnect_cobx.SelectedItem != null) m_radiopharMaceuticalItem.Category = categoryConnect_cobx.SelectedItem.ToString();
-                if (administeredBy_cobx.SelectedItem != null) m_radiopharMaceuticalItem.AdministeredBy = administeredBy_cobx.SelectedItem.ToString();
-                // Activities are stored as the raw box text. Empty or non-numeric input is saved
-                // unchanged.
-                m_radiopharMaceuticalItem.PreInjectionActivityMBq = perMBq.Text;
-                m_radiopharMaceuticalItem.AdministrationActivityMBq = adMBq.Text;
-                m_radiopharMaceuticalItem.PostInjectionActivityMBq = postMBq.Text;
             }
             else if (m_interventionDrugItem != null)
             {
                 m_interventionDrugItem.InterventionDrugName = administrationConnect_tbx.Text;
-                if (categoryConnect_cobx.SelectedItem != null) m_interventionDrugItem.Category = categoryConnect_cobx.SelectedItem.ToString();
-                if (administeredBy_cobx.SelectedItem != null) m_interventionDrugItem.AdministeredBy = administeredBy_cobx.SelectedItem.ToString();
-                m_interventionDrugItem.PreInjectionActivityMBq = perMBq.Text;
-                m_interventionDrugItem.AdministrationActivityMBq = adMBq.Text;
-                m_interventionDrugItem.PostInjectionActivityMBq = postMBq.Text;
             }
 
-            // Both kinds of drug keep their three date-times the same way.
+            // Apart from the name, both kinds of drug are stored the same way.
             DrugItem drugItem = (DrugItem)m_radiopharMaceuticalItem ?? m_interventionDrugItem;
             if (drugItem != null)
             {
+                // When nothing is selected, the item keeps its previous Category or AdministeredBy
+                // instead of being cleared.
+                if (categoryConnect_cobx.SelectedItem != null) drugItem.Category = categoryConnect_cobx.SelectedItem.ToString();
+                if (administeredBy_cobx.SelectedItem != null) drugItem.AdministeredBy = administeredBy_cobx.SelectedItem.ToString();
+                // Activities are stored as the raw box text. Empty or non-numeric input is saved
+                // unchanged.
+                drugItem.PreInjectionActivityMBq = perMBq.Text;
+                drugItem.AdministrationActivityMBq = adMBq.Text;
+                drugItem.PostInjectionActivityMBq = postMBq.Text;
+
                 // 将界面操作数据存储为一个字符串
                 string strPreTime = null;
                 // Each row is packed from its own three date boxes and two time boxes. Mixing
