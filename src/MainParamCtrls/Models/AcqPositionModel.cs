@@ -565,11 +565,12 @@ namespace LanbeFen.MainParamCtrls.Models
                 switch (stopCriteria.eScanMode)
                 {
                     case NovelWholeBodyScanStopCriteria.WholeBodyScanMode.Continuation:
-                        // Only one flag is set here; the opposite flag keeps its former value.
                         IsContinuation = true;
+                        IsStep = false;
                         break;
                     case NovelWholeBodyScanStopCriteria.WholeBodyScanMode.Step:
                         IsStep = true;
+                        IsContinuation = false;
                         break;
                 }
 

@@ -147,9 +147,11 @@ namespace LanbeFen.MainParamCtrls.Models
                 {
                     case VelroRaScanStopCriteria.WholeBodyScanMode.WholeBodyScanMode_Conti:
                         IsContinuation = true;
+                        IsStep = false;
                         break;
                     case VelroRaScanStopCriteria.WholeBodyScanMode.WholeBodyScanMode_Beat:
                         IsStep = true;
+                        IsContinuation = false;
                         break;
                 }
                 AcqStartPosition = stopCriteria.dStartScanWB.ToString();
