@@ -114,23 +114,25 @@ namespace LanbeFen.MainParamCtrls.Models
             return true;
         }
         /// <summary>
-        /// A null or empty detector list leaves the current detector settings untouched. Entries
-        /// with other indexes are ignored.
+        /// A null or empty detector list leaves the current detector settings untouched. Otherwise
+        /// a detector missing from the list is unchecked. Entries with other indexes are ignored.
         /// </summary>
         public bool SetParams(NovelDetectorImaging detectorImaging)
         {
             if (detectorImaging.vecSingleDetectorInfo != null && detectorImaging.vecSingleDetectorInfo.Count > 0)
             {
+                Detector1 = false;
+                Detector2 = false;
                 foreach (var item in detectorImaging.vecSingleDetectorInfo)
                 {
                     if (item.eDetectorIndex == NovelDetectorImaging.NovelDetectorIndex.S0ORHD)
                     {
-                        Detector1 = true;
+                        Detector1 = item.bDetectorUsed;
                         Detector1Name = item.strDetViewID;
                     }
                     else if (item.eDetectorIndex == NovelDetectorImaging.NovelDetectorIndex.S1ORHF)
                     {
-                        Detector2 = true;
+                        Detector2 = item.bDetectorUsed;
                         Detector2Name = item.strDetViewID;
                     }
                 }
