@@ -491,6 +491,7 @@ namespace LanbeFen.MainParamCtrls.Models
 
             // 探头模式
             ProbeModeModeType = ((int)(locationParam.eDetectorMode)).ToString();
+            DetectorMode = locationParam.eDetectorMode;
 
             // 体位置设置
             int pos = Convert.ToInt32(locationParam.ePatientPosType);
