@@ -11,7 +11,11 @@ namespace LanbeFen.NovelCTParamCtrls.Command
         private readonly Action<Object> m_excute;
 
         private readonly Predicate<object> m_canExcute;
-        public event EventHandler CanExecuteChanged;
+        public event EventHandler CanExecuteChanged
+        {
+            add { CommandManager.RequerySuggested += value; }
+            remove { CommandManager.RequerySuggested -= value; }
+        }
 
         public RelayCommand(Action<Object> excute) {
             m_excute = excute;
@@ -45,8 +49,8 @@ namespace LanbeFen.NovelCTParamCtrls.Command
         }
 
         /// <summary>
-        /// This separately named event forwards subscriptions to CommandManager.RequerySuggested.
-        /// WPF itself subscribes through CanExecuteChanged above.
+        /// This separately named event forwards subscriptions to CommandManager.RequerySuggested,
+        /// as CanExecuteChanged above does.
         /// </summary>
         public event EventHandler CanExcuteChanged
         {
