@@ -27,10 +27,10 @@ namespace LanbeFen.GatingParamCtrls.Convertor
 
             //判断字符串是否经过转换为数字类型，若能则返回数字
             decimal decimalValue;
-            // True when the text ends in '.' or when its first '0' is the last character. So "2.",
-            // "1.0" and "10" are held back, while "100" parses to a decimal.
+            // True when the text ends in '.', or has a '.' and its first '0' is the last character.
+            // So "2." and "1.0" are held back, while "10" and "100" parse to a decimal.
             bool isNeedToUnsetValue = strValue.IndexOf('.') == strValue.Length - 1 ||
-                                      strValue.IndexOf('0') == strValue.Length - 1;
+                                      (strValue.Contains('.') && strValue.IndexOf('0') == strValue.Length - 1);
             if (isNeedToUnsetValue || !decimal.TryParse(strValue, out decimalValue))
             {
                 return DependencyProperty.UnsetValue;
