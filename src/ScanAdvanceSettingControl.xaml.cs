@@ -275,12 +275,10 @@ namespace LanbeFen
 
                     if (null != novelGeneralScanParam.strBodyPart)
                     {
-                        // When no organs are configured, the body part is added but not selected.
-                        // The list then holds one item while SelectedIndex stays at -1, so
-                        // GetParams will not write a body part back.
                         if (scanPart_cmbx.Items.Count == 0)
                         {
                             scanPart_cmbx.Items.Add(novelGeneralScanParam.strBodyPart);
+                            scanPart_cmbx.SelectedIndex = scanPart_cmbx.Items.Count - 1;
                         }
                         else
                         {
